@@ -1,4 +1,3 @@
-using Microsoft.AspNet.Membership.OpenAuth;
 using System;
 using System.Web;
 using System.Web.ModelBinding;

@@ -56,7 +56,7 @@ namespace BillCalendar
 
       private EventFeed pullEvents()
       {
-            string query = "https://www.google.com/calendar/feeds/CALENDAR_ID%40group.calendar.google.com/private-PRIVATE_KEY/full";
+            string query = System.Configuration.ConfigurationManager.AppSettings["CalendarFeed"];
             EventQuery myQuery = new EventQuery(query);
             myQuery.StartDate = DateTime.Today.AddMonths(-1);
             // StartDate is a month back, so EndDate lands five months after today.
