@@ -20,9 +20,8 @@ public class PayPeriod
     }
 
     /// <summary>
-    /// Returns new pay periods in which a short pay period hands its shortfall, bill by bill in
-    /// date order, to the pay period before it. Going from the last back lets a shortfall travel
-    /// over several periods; the first stays short.
+    /// Returns new pay periods in which a short one hands its shortfall, bill by bill in date
+    /// order, to the one before it; the first stays short.
     /// </summary>
     public static List<PayPeriod> NormalizePayPeriods(List<PayPeriod> payPeriods)
     {

@@ -1,5 +1,5 @@
-// Stand-in for Google's GData client (not served by any registry here): it queries a calendar
-// feed over HTTP and reads the Atom feed that comes back.
+// Stand-in for Google's GData client (no registry serves it): it queries a calendar feed over
+// HTTP and reads the Atom feed that comes back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,23 +11,17 @@ using Google.GData.Extensions;
 
 namespace Google.GData.Client
 {
-    public class TextConstruct
-    {
-        public string Text;
-    }
+    public class TextConstruct { public string Text; }
 }
 
 namespace Google.GData.Extensions
 {
-    public class When
-    {
-        public DateTime StartTime;
-    }
+    public class When { public DateTime StartTime; }
 }
 
 namespace Google.GData.Calendar
 {
-    public enum CalendarSortOrder { ascending, descending }
+    public enum CalendarSortOrder { ascending }
 
     public class EventQuery
     {
@@ -36,11 +30,7 @@ namespace Google.GData.Calendar
         public int NumberToRetrieve;
         public bool SingleEvents;
         public CalendarSortOrder SortOrder;
-
-        public EventQuery(string uri)
-        {
-            Uri = uri;
-        }
+        public EventQuery(string uri) { Uri = uri; }
     }
 
     public class EventEntry
@@ -57,34 +47,29 @@ namespace Google.GData.Calendar
 
     public class CalendarService
     {
-        private string credentials;
+        WebClient web = new WebClient();
 
-        public CalendarService(string applicationName)
-        {
-        }
+        public CalendarService(string applicationName) { }
 
         public void setUserCredentials(string user, string password)
         {
-            credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
+            web.Headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
         }
 
         public EventFeed Query(EventQuery q)
         {
-            string url = string.Format("{0}?updated-min={1:s}&updated-max={2:s}&start-min={3:s}&start-max={4:s}" +
-                "&recurrence-expansion-start={5:s}&recurrence-expansion-end={6:s}&max-results={7}&singleevents={8}" +
-                "&orderby=starttime&sortorder={9}", q.Uri, q.StartDate, q.EndDate, q.StartTime, q.EndTime,
-                q.RecurrenceStart, q.RecurrenceEnd, q.NumberToRetrieve, q.SingleEvents.ToString().ToLower(), q.SortOrder);
-            WebClient web = new WebClient();
-            web.Headers[HttpRequestHeader.Authorization] = "Basic " + credentials;
+            XElement feed = XElement.Parse(web.DownloadString(string.Format("{0}?updated-min={1:s}&updated-max={2:s}" +
+                "&start-min={3:s}&start-max={4:s}&recurrence-expansion-start={5:s}&recurrence-expansion-end={6:s}" +
+                "&max-results={7}&singleevents={8}&orderby=starttime&sortorder={9}", q.Uri, q.StartDate, q.EndDate, q.StartTime,
+                q.EndTime, q.RecurrenceStart, q.RecurrenceEnd, q.NumberToRetrieve, q.SingleEvents.ToString().ToLower(), q.SortOrder)));
             XNamespace atom = "http://www.w3.org/2005/Atom", gd = "http://schemas.google.com/g/2005";
-            XElement feed = XElement.Parse(web.DownloadString(url));
             EventFeed result = new EventFeed();
             result.Self = feed.Elements(atom + "link").First(l => (string)l.Attribute("rel") == "self").Attribute("href").Value;
             foreach (XElement e in feed.Elements(atom + "entry"))
             {
                 EventEntry entry = new EventEntry();
                 entry.Title.Text = e.Element(atom + "title").Value;
-                entry.Times.AddRange(e.Elements(gd + "when").Select(w => new When { StartTime = DateTime.Parse(w.Attribute("startTime").Value) }));
+                entry.Times.AddRange(e.Elements(gd + "when").Select(w => new When { StartTime = (DateTime)w.Attribute("startTime") }));
                 result.Entries.Add(entry);
             }
             return result;

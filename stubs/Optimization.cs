@@ -1,8 +1,7 @@
-// Stand-in for Microsoft's System.Web.Optimization (not served by any registry here): style
-// bundles rendered as one link tag a file, as with optimizations off.
+// Stand-in for Microsoft's System.Web.Optimization (no registry serves it): style bundles,
+// rendered one link tag a file as with optimizations off.
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 
 namespace System.Web.Optimization
 {
@@ -11,25 +10,14 @@ namespace System.Web.Optimization
         public static readonly BundleCollection Bundles = new BundleCollection();
     }
 
-    public class BundleCollection : List<StyleBundle>
-    {
-    }
+    public class BundleCollection : List<StyleBundle> { }
 
     public class StyleBundle
     {
         public string Path;
         public List<string> Files = new List<string>();
-
-        public StyleBundle(string virtualPath)
-        {
-            Path = virtualPath;
-        }
-
-        public StyleBundle Include(params string[] files)
-        {
-            Files.AddRange(files);
-            return this;
-        }
+        public StyleBundle(string virtualPath) { Path = virtualPath; }
+        public StyleBundle Include(params string[] files) { Files.AddRange(files); return this; }
     }
 
     public static class Styles

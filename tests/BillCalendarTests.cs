@@ -13,21 +13,23 @@ public class BillCalendarTests
         return new CalendarTransaction { Title = title, Date = new DateTime(2027, 1, day) };
     }
 
-    static EventEntry E(string title, int day)
+    static List<PayPeriod> Periods(params CalendarTransaction[] transactions)
     {
-        EventEntry e = new EventEntry();
-        e.Title.Text = title;
-        e.Times.Add(new When { StartTime = new DateTime(2027, 1, day) });
-        return e;
+        return new _Default().getPayPeriods(transactions.ToList());
     }
 
     [Fact]
     public void FeedBecomesNormalizedPayPeriods()
     {
         EventFeed feed = new EventFeed();
-        feed.Entries.AddRange(new[] { E("Job(+$1500)", 1), E("Car($1000)", 15), E("Rent($1200)", 2), E("Job(+$1500)", 15), E("Insurance($800)", 20) });
-        List<CalendarTransaction> events = feed.ConvertToTransactions().OrderBy(x => x.Date).ThenBy(x => x, new CalendarTransactionComparer()).ToList();
-        List<PayPeriod> periods = new _Default().getPayPeriods(events);
+        foreach (CalendarTransaction t in new[] { T("Job(+$1500)", 1), T("Car($1000)", 15), T("Rent($1200)", 2), T("Job(+$1500)", 15), T("Insurance($800)", 20) })
+        {
+            EventEntry e = new EventEntry();
+            e.Title.Text = t.Title;
+            e.Times.Add(new When { StartTime = t.Date });
+            feed.Entries.Add(e);
+        }
+        List<PayPeriod> periods = Periods(feed.ConvertToTransactions().OrderBy(x => x.Date).ThenBy(x => x, new CalendarTransactionComparer()).ToArray());
         List<PayPeriod> normalized = PayPeriod.NormalizePayPeriods(periods);
 
         Assert.Equal(new decimal[] { 300, -300 }, periods.Select(x => x.Left));
@@ -51,18 +53,15 @@ public class BillCalendarTests
     [Fact]
     public void PayPeriodsStartAtTheFirstPaycheck()
     {
-        _Default page = new _Default();
-        List<PayPeriod> periods = page.getPayPeriods(new List<CalendarTransaction> { T("Rent($1200)", 1), T("Job(+$1500)", 2), T("Car($100)", 3) });
-        Assert.Equal(new[] { "Car" }, periods.Single().Bills.Select(x => x.Company));
-        Assert.Empty(page.getPayPeriods(new List<CalendarTransaction> { T("Rent($1200)", 1) }));
+        Assert.Equal(new[] { "Car" }, Periods(T("Rent($1200)", 1), T("Job(+$1500)", 2), T("Car($100)", 3)).Single().Bills.Select(x => x.Company));
+        Assert.Empty(Periods(T("Rent($1200)", 1)));
     }
 
     [Fact]
     public void ShortfallTravelsBackTwoPeriods()
     {
-        List<PayPeriod> periods = new _Default().getPayPeriods(new List<CalendarTransaction> {
-            T("A(+$100)", 1), T("B(+$1000)", 8), T("Loan($1000)", 9), T("C(+$1000)", 15), T("Gym($300)", 16), T("Rent($1000)", 17) });
-        List<PayPeriod> normalized = PayPeriod.NormalizePayPeriods(periods);
+        List<PayPeriod> normalized = PayPeriod.NormalizePayPeriods(Periods(T("A(+$100)", 1), T("B(+$1000)", 8),
+            T("Loan($1000)", 9), T("C(+$1000)", 15), T("Gym($300)", 16), T("Rent($1000)", 17)));
         Assert.Equal(new decimal[] { -200, 0, 0 }, normalized.Select(x => x.Left));
         Assert.Equal(new[] { "Loan (small chunk)" }, normalized[0].Bills.Select(x => x.Company));
         Assert.Equal(new[] { "Gym", "Loan (large chunk)" }, normalized[1].Bills.Select(x => x.Company));
