@@ -16,10 +16,13 @@ public class Feed : IHttpHandler
         var q = context.Request.QueryString;
         DateTime min = DateTime.Parse(q["start-min"]), max = DateTime.Parse(q["start-max"]);
         var events = File.ReadAllLines(context.Server.MapPath("~/App_Data/events.txt")).Select(l => l.Split(new[] { ' ' }, 3));
-        var dates = events.SelectMany(e => Enumerable.Range(0, 999).Select(k => e[1].EndsWith("m")
-                ? DateTime.Parse(e[0]).AddMonths(k * int.Parse(e[1].TrimEnd('m')))
-                : DateTime.Parse(e[0]).AddDays(k * int.Parse(e[1].TrimEnd('d'))))
-            .TakeWhile((d, k) => d <= max && (k == 0 || e[1] != "0")).Where(d => d >= min).Select(d => Tuple.Create(d, e[2])));
+        var dates = events.SelectMany(e =>
+        {
+            DateTime start = DateTime.Parse(e[0]);
+            int n = int.Parse(e[1].TrimEnd('d', 'm'));
+            return Enumerable.Range(0, n == 0 ? 1 : 999).Select(k => e[1].EndsWith("m") ? start.AddMonths(k * n) : start.AddDays(k * n))
+                .TakeWhile(d => d <= max).Where(d => d >= min).Select(d => Tuple.Create(d, e[2]));
+        });
         XNamespace a = "http://www.w3.org/2005/Atom", gd = "http://schemas.google.com/g/2005";
         context.Response.ContentType = "application/atom+xml";
         context.Response.Write(new XElement(a + "feed", new XAttribute(XNamespace.Xmlns + "gd", gd),
