@@ -13,7 +13,7 @@ namespace BillCalendar
             var returnUrl = Request.QueryString["ReturnUrl"];
             // Any ReturnUrl is passed on so that the account page can send the user back after
             // sign-in.
-            var loginUrl = "~/login/Account/Login.aspx" + (!String.IsNullOrEmpty(returnUrl) ? "?ReturnUrl=" + returnUrl : "");
+            var loginUrl = "~/login/Account/Login.aspx" + (!String.IsNullOrEmpty(returnUrl) ? "?ReturnUrl=" + HttpUtility.UrlEncode(returnUrl) : "");
             Response.Redirect(loginUrl);
         }
     }
