@@ -51,13 +51,13 @@ public class CalendarTransaction
     }
 
     /// <summary>
-    /// smallerPercent is a fraction. 0.25 of -100 gives -25 and -75, and the two parts always add
+    /// smallerFraction: 0.25 of -100 gives -25 and -75, and the two parts always add
     /// up to the original amount.
     /// </summary>
-    public CalendarTransaction[] SplitBill(decimal smallerPercent)
+    public CalendarTransaction[] SplitBill(decimal smallerFraction)
     {
       CalendarTransaction[] splitBills = new CalendarTransaction[2];
-      decimal smallChunk = smallerPercent * Value;
+      decimal smallChunk = smallerFraction * Value;
       decimal bigChunk = Value - smallChunk;
       splitBills[0] = new CalendarTransaction(Company + " (small chunk)", smallChunk, Date, TransactionType);
       splitBills[1] = new CalendarTransaction(Company + " (large chunk)", bigChunk, Date, TransactionType);
